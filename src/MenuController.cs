@@ -113,12 +113,15 @@ public class MenuController : MonoBehaviour
     }
 
     /// <summary>
-    /// The click plays here without checking "SoundStatus". Quitting is handed to the host Android
-    /// activity's Quit method.
+    /// Quitting is handed to the host Android activity's Quit method.
     /// </summary>
     public void QuitYes()
     {
-        gameObject.GetComponent<AudioSource>().PlayOneShot(btnsound, 5f);
+        if (PlayerPrefs.GetString("SoundStatus") == "ON" || PlayerPrefs.GetString("SoundStatus") == string.Empty)
+        {
+
+            gameObject.GetComponent<AudioSource>().PlayOneShot(btnsound, 5f);
+        }
         Debug.Log("退出");
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {

@@ -64,7 +64,7 @@ public class PlayerScript : MonoBehaviour {
 
 				if(playerLap ==(totalLaps-1))
 				{
-				 Invoke("ActivateFinsih",5);
+				 Invoke("ActivateFinsihImage",5);
 					lapeimage.SetActive(false);
 				}
 

@@ -21,6 +21,7 @@ public class Playerrespawn : MonoBehaviour {
 		for(int i=0;i<spawnPoints.Length;i++){
 			if(i==0){
 				currentMinDistance=Vector3.Distance(spawnPoints[0].transform.position,playerCar.transform.position);
+				curentSpawnPoint=spawnPoints[0];
 			}
 			else if(i>0){
 				currentDistance=Vector3.Distance(spawnPoints[i].transform.position,playerCar.transform.position);

@@ -261,6 +261,11 @@ public class RaceManager : MonoBehaviour {
 
 	}
 
+	public void ActivateFinishImage()
+	{
+		finishimg.SetActive(true);
+	}
+
 	public void okbtn()
 	{
 		objectvePnl.SetActive(false);
