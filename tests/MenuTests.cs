@@ -6,17 +6,6 @@ using Xunit;
 public class MenuTests : GameTest {
 	const string Activity = "android: UnityPlayer.currentActivity.";
 
-	static void ClickEveryButton (MenuController menu) {
-		menu.Play ();
-		menu.Quit ();
-		menu.QuitYes ();
-		menu.QuitNo ();
-		menu.setting ();
-		menu.back_setting ();
-		menu.more ();
-		menu.share ();
-	}
-
 	[Fact]
 	public void MainMenuButtons () {
 		PlayerPrefs.SetInt ("score", 1200);
@@ -49,7 +38,15 @@ public class MenuTests : GameTest {
 	public void ButtonsAreSilentWithSoundOff () {
 		PlayerPrefs.SetString ("SoundStatus", "OFF");
 		Load ("mainmenu");
-		ClickEveryButton (Script<MenuController> ("MenuController"));
+		MenuController menu = Script<MenuController> ("MenuController");
+		menu.Play ();
+		menu.Quit ();
+		menu.QuitYes ();
+		menu.QuitNo ();
+		menu.setting ();
+		menu.back_setting ();
+		menu.more ();
+		menu.share ();
 		Assert.DoesNotContain ("sound: click", Engine.log);
 		Assert.True (Logged (Activity + "Quit()"));
 	}
