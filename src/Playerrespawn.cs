@@ -29,14 +29,14 @@ public class Playerrespawn : MonoBehaviour {
 					currentMinDistance=currentDistance;
 					curentSpawnPoint=spawnPoints[i];
 				}
-				if(i==spawnPoints.Length-1){
+			}
+			if(i==spawnPoints.Length-1){
 
-					respawnPosition=new Vector3(curentSpawnPoint.transform.position.x,curentSpawnPoint.transform.position.y+1f,curentSpawnPoint.transform.position.z);
-					playerCar.transform.position=respawnPosition;
-				                    rotation=Quaternion.Euler(curentSpawnPoint.transform.rotation.x,curentSpawnPoint.transform.rotation.y-30,curentSpawnPoint.transform.rotation.z);
-					playerCar.transform.rotation=rotation;
-					playerCar.eulerAngles=new Vector3(curentSpawnPoint.eulerAngles.x,curentSpawnPoint.eulerAngles.y,curentSpawnPoint.eulerAngles.z);
-				}
+				respawnPosition=new Vector3(curentSpawnPoint.transform.position.x,curentSpawnPoint.transform.position.y+1f,curentSpawnPoint.transform.position.z);
+				playerCar.transform.position=respawnPosition;
+			                    rotation=Quaternion.Euler(curentSpawnPoint.transform.rotation.x,curentSpawnPoint.transform.rotation.y-30,curentSpawnPoint.transform.rotation.z);
+				playerCar.transform.rotation=rotation;
+				playerCar.eulerAngles=new Vector3(curentSpawnPoint.eulerAngles.x,curentSpawnPoint.eulerAngles.y,curentSpawnPoint.eulerAngles.z);
 			}
 		}
 	}

@@ -22,7 +22,7 @@ public class RaceManager : MonoBehaviour {
 	GameObject overtakecash;
 	GameObject missionrewardtext;
 
-	bool[] opponentLogicBool = new bool[3]{true,true,true};
+	bool[] opponentLogicBool = new bool[3]{false,false,false};
 
 
 	public GameObject[] boostPickups;

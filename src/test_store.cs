@@ -48,7 +48,7 @@ public class test_store : MonoBehaviour
 		
 		if(x>835.195f)
 		{
-			x = 778.8f;
+			x = 782.165f;
 			car_num=3;
 		}
 		else{car_num--;}

@@ -152,7 +152,7 @@ public class MenuTests : GameTest {
 		Assert.Equal (2, test_store.car_num);
 		shop.back ();
 		shop.back ();
-		Assert.Equal (778.8f, camera.position.x, 2);
+		Assert.Equal (782.165f, camera.position.x, 2);
 		Assert.Equal (3, test_store.car_num);
 		float distance = Vector3.Distance (camera.position, Obj ("cars").transform.position);
 		Input.mouseDown = true;

@@ -64,10 +64,10 @@ public class RaceTests : GameTest {
 		Enter ("Opponent1", "1", "2");
 		Enter ("Opponent2", "1");
 		Assert.Equal ("4/4", Label ("position"));
-		Enter ("Player", "1", "2");
+		Enter ("Player", "1");
 		Assert.Equal ("3/4", Label ("position"));
-		Enter ("Player", "3");
-		Assert.Equal ("2/4", Label ("position"));
+		Enter ("Player", "2", "3");
+		Assert.Equal ("1/4", Label ("position"));
 	}
 
 	[Fact]
@@ -94,8 +94,8 @@ public class RaceTests : GameTest {
 	[InlineData ("Level8", 2, false)]
 	public void RaceEndClearsOrFailsByPositionAndLevel (string level, int position, bool cleared) {
 		Load (level);
-		foreach (string opponent in new[] { "Opponent1", "Opponent2", "Opponent3" }.Take (4 - position))
-			Enter (opponent, "1");
+		foreach (string opponent in new[] { "Opponent1", "Opponent2", "Opponent3" }.Take (position - 1))
+			Enter (opponent, "1", "2", "3");
 		Enter ("Player", "1", "2");
 		Assert.Equal (position + "/4", Label ("position"));
 		Script<RaceManager> ("RaceManager").RaceEnd ();
