@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class dragon_store : MonoBehaviour
 {
-    int i;
+    int carIndex;
 
     public GameObject next_btn;
     public GameObject back_btn;
@@ -30,9 +30,9 @@ public class dragon_store : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // i is never assigned before this, so browsing always starts at car 0 when the scene
-        // loads.
-        car_num = i;
+        // carIndex is never assigned before this, so browsing always starts at car 0 when the
+        // scene loads.
+        car_num = carIndex;
 
 
 
@@ -118,14 +118,14 @@ public class dragon_store : MonoBehaviour
     public void next()
     {
         
-        // Wraps to 0 once i reaches car.Length. With the default array of 3 this cycles 0, 1, 2,
-        // 0.
-        i++;
-        Debug.LogError("当前展示的关卡是"+i);
-        if (i >= car.Length)
+        // Wraps to 0 once carIndex reaches car.Length. With the default array of 3 this cycles 0,
+        // 1, 2, 0.
+        carIndex++;
+        Debug.LogError("当前展示的关卡是"+carIndex);
+        if (carIndex >= car.Length)
         {
 
-            i = 0;
+            carIndex = 0;
 
         }
         else
@@ -139,9 +139,9 @@ public class dragon_store : MonoBehaviour
             car[j].SetActive(false);
 
         }
-        car[i].SetActive(true);
-        print(" next "+i); 
-        car_num = i;
+        car[carIndex].SetActive(true);
+        print(" next "+carIndex); 
+        car_num = carIndex;
 
 
 
@@ -187,21 +187,21 @@ public class dragon_store : MonoBehaviour
 
 
     /// <summary>
-    /// str chooses where a step back from index 0 lands: 2 when true, 7 otherwise. Index 7 needs
-    /// car to hold at least 8 entries.
+    /// threeCars chooses where a step back from index 0 lands: 2 when true, 7 otherwise. Index 7
+    /// needs car to hold at least 8 entries.
     /// </summary>
-    public void back(bool str)
+    public void back(bool threeCars)
     {
-        i--;
-        if (i < 0)
+        carIndex--;
+        if (carIndex < 0)
         {
-            if (str)
+            if (threeCars)
             {
-                i = 2;
+                carIndex = 2;
             }
             else
             {
-                i = 7;
+                carIndex = 7;
             }
 
         }
@@ -216,11 +216,11 @@ public class dragon_store : MonoBehaviour
             car[j].SetActive(false);
 
         }
-        car[i].SetActive(true);
-         print(" back "+i); 
+        car[carIndex].SetActive(true);
+         print(" back "+carIndex); 
 
-        car_num = i;
-        if (i == 7)
+        car_num = carIndex;
+        if (carIndex == 7)
         {
             ls.lvl7();
         }
@@ -257,10 +257,10 @@ public class dragon_store : MonoBehaviour
     }
     public void selected_car() {
 
-        print("car num  " +i);
+        print("car num  " +carIndex);
        // Stores the browsed index for change_car.Start in later scenes, then reads it back into
        // the static field.
-       PlayerPrefs.SetInt("car_num",i);
+       PlayerPrefs.SetInt("car_num",carIndex);
         car_num = PlayerPrefs.GetInt("car_num");
        print(" Playerpers hase set car num " + car_num);
     
