@@ -22,7 +22,7 @@ public class RaceManager : MonoBehaviour {
 	GameObject overtakecash;
 	GameObject missionrewardtext;
 
-	bool[] opponentLogicBool = new bool[3]{false,false,false};
+	bool[] aheadOfOpponent = new bool[3]{false,false,false};
 
 
 	public GameObject[] boostPickups;
@@ -81,22 +81,22 @@ public class RaceManager : MonoBehaviour {
 	{
 		for (int i =0; i<opponentVehicles.Length ; i++) {
 			if(playerVehcile.GetComponent<PlayerScript>().playerCheckPoint> opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap || playerVehcile.GetComponent<PlayerScript>().playerLap > opponentVehicles[i].GetComponent<OpponentScript>().opponentLap ){
-				if(!opponentLogicBool[i]){
+				if(!aheadOfOpponent[i]){
 					if(position>1){
 						position--;
 						overtakes++;
 					}
-					opponentLogicBool[i] = true;
+					aheadOfOpponent[i] = true;
 				}
 			}
 			else if(playerVehcile.GetComponent<PlayerScript>().playerCheckPoint==opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap){
 			}
 			else{
-				if(opponentLogicBool[i]){
+				if(aheadOfOpponent[i]){
 					if(position<totalOpponents+1){
 						position++;
 					}
-					opponentLogicBool[i] = false;
+					aheadOfOpponent[i] = false;
 				}
 
 			}
