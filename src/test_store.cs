@@ -16,7 +16,7 @@ public class test_store : MonoBehaviour
 		y = 123.14f;
 		z = -676.84f;
 		cam.transform.position = new Vector3 (x,y,z); 
-		car_num = (1);
+		car_num = 1;
 
 	}
 	
